@@ -66,7 +66,7 @@ namespace LYNX3
             InitializeComponent();
 
             m_loadedEffect = new DropShadowEffect();
-            m_loadedEffect.Color = new Color() { R = 0, G = 0, B = 0 };
+            m_loadedEffect.Color = new Color() { A = 255, R = 0, G = 0, B = 0 };
             m_loadedEffect.ShadowDepth = 0;
             m_loadedEffect.BlurRadius = 20;
 
