@@ -96,11 +96,11 @@ namespace LYNX3
         /// </summary>
         public void Apply()
         {
-            // Slider values become percentage bytes, e.g. 0.15 gives 15; the cast drops any
-            // fraction.
-            byte cursorSpeed = (byte)(w_cursorSpeed.Value * 100);
-            byte joystickSpeed = (byte)(w_cursorSpeed.Value * 100);// reuse cursor speed, since UI for joystick cursor speed was removed.
-            byte scrollSpeed = (byte)(w_scrollSpeed.Value * 100);
+            // Slider values become percentage bytes, e.g. 0.15 gives 15, rounded to the nearest
+            // so a speed read from the device writes back unchanged.
+            byte cursorSpeed = (byte)Math.Round(w_cursorSpeed.Value * 100);
+            byte joystickSpeed = (byte)Math.Round(w_cursorSpeed.Value * 100);// reuse cursor speed, since UI for joystick cursor speed was removed.
+            byte scrollSpeed = (byte)Math.Round(w_scrollSpeed.Value * 100);
 
             // Saved values move only when the device reports success, so a failed write keeps
             // Apply enabled.
