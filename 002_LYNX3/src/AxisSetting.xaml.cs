@@ -232,17 +232,17 @@ namespace LYNX3
 
         public void ApplyLocalizationStrings()
         {
-            w_apply.Content                 = Pr0fileEditorForms.Localize.Apply.ToUpper();
-            w_reset.Content                 = Pr0fileEditorForms.Localize.Reset.ToUpper();
-            w_presetsTitle.Content          = Pr0fileEditorForms.Localize.Presets.ToUpper();
-            w_presetFps.Content             = Pr0fileEditorForms.Localize.FPS.ToUpper();
-            w_presetRacing.Content          = Pr0fileEditorForms.Localize.Racing.ToUpper();
-            w_presetArcade.Content          = Pr0fileEditorForms.Localize.Arcade.ToUpper();
-            w_presetCustom.Content          = Pr0fileEditorForms.Localize.Custom.ToUpper();
-            w_responseModeTitle.Content     = Pr0fileEditorForms.Localize.ResponseMode.ToUpper();
-            w_modeNormal.Content            = Pr0fileEditorForms.Localize.Normal.ToUpper();
-            w_modeTwitch.Content            = Pr0fileEditorForms.Localize.Twitch.ToUpper();
-            w_modePrecision.Content         = Pr0fileEditorForms.Localize.Precision.ToUpper();
+            w_apply.Content                 = ProfileEditorForms.Localize.Apply.ToUpper();
+            w_reset.Content                 = ProfileEditorForms.Localize.Reset.ToUpper();
+            w_presetsTitle.Content          = ProfileEditorForms.Localize.Presets.ToUpper();
+            w_presetFps.Content             = ProfileEditorForms.Localize.FPS.ToUpper();
+            w_presetRacing.Content          = ProfileEditorForms.Localize.Racing.ToUpper();
+            w_presetArcade.Content          = ProfileEditorForms.Localize.Arcade.ToUpper();
+            w_presetCustom.Content          = ProfileEditorForms.Localize.Custom.ToUpper();
+            w_responseModeTitle.Content     = ProfileEditorForms.Localize.ResponseMode.ToUpper();
+            w_modeNormal.Content            = ProfileEditorForms.Localize.Normal.ToUpper();
+            w_modeTwitch.Content            = ProfileEditorForms.Localize.Twitch.ToUpper();
+            w_modePrecision.Content         = ProfileEditorForms.Localize.Precision.ToUpper();
         }
 
         /// <summary>

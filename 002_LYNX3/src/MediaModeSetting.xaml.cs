@@ -80,9 +80,9 @@ namespace LYNX3
 
         public void ApplyLocalizationStrings()
         {
-            w_description.Text              = Pr0fileEditorForms.Localize.MediaModeSettingsDescription;
-            w_apply.Content                 = Pr0fileEditorForms.Localize.Apply.ToUpper();
-            w_reset.Content                 = Pr0fileEditorForms.Localize.Reset.ToUpper();
+            w_description.Text              = ProfileEditorForms.Localize.MediaModeSettingsDescription;
+            w_apply.Content                 = ProfileEditorForms.Localize.Apply.ToUpper();
+            w_reset.Content                 = ProfileEditorForms.Localize.Reset.ToUpper();
 
             // The slider titles embed the speed in the localized format, so they are rebuilt here
             // as well as on every value change.
@@ -182,13 +182,13 @@ namespace LYNX3
         private void UpdateCursorSpeedLabel()
         {
             // The title shows a truncated percentage, e.g. 0.15 gives 15.
-            w_cursorSpeed.Title = string.Format(Pr0fileEditorForms.Localize.CursorSpeed, 
+            w_cursorSpeed.Title = string.Format(ProfileEditorForms.Localize.CursorSpeed, 
                 (int)(w_cursorSpeed.Value * 100)).ToUpper();
         }
 
         private void UpdateScrollSpeedLabel()
         {
-            w_scrollSpeed.Title = string.Format(Pr0fileEditorForms.Localize.ScrollSpeed, 
+            w_scrollSpeed.Title = string.Format(ProfileEditorForms.Localize.ScrollSpeed, 
                 (int)(w_scrollSpeed.Value * 100)).ToUpper();
         }
     }

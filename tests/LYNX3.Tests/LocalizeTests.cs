@@ -1,4 +1,4 @@
-using Pr0fileEditorForms;
+using ProfileEditorForms;
 using Xunit;
 
 namespace LYNX3.Tests
